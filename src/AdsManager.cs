@@ -61,7 +61,7 @@ public class AdsManager : MonoBehaviour {
 	/// </summary>
 	public static void Init() {
 		
-		if(PlayerPrefs.GetInt(szAdRemovalPref) >= 1) {
+		if(CryptoPlayerPrefs.GetInt(szAdRemovalPref) >= 1) {
 			return;	
 		}
 		
@@ -93,7 +93,7 @@ public class AdsManager : MonoBehaviour {
 	/// bChartboost false only the image zone is tried.
 	/// </summary>
 	public static void ShowFullScreenAd(bool bChartboost = true) {
-		if(PlayerPrefs.GetInt(szAdRemovalPref) >= 1) {
+		if(CryptoPlayerPrefs.GetInt(szAdRemovalPref) >= 1) {
 			return;	
 		}
 		if(bChartboost) {
@@ -126,7 +126,7 @@ public class AdsManager : MonoBehaviour {
 	}
 	
 	public static void ShowVideoAd() {
-		if(PlayerPrefs.GetInt(szAdRemovalPref) >= 1) {
+		if(CryptoPlayerPrefs.GetInt(szAdRemovalPref) >= 1) {
 			return;	
 		}
 		

@@ -114,5 +114,9 @@ public class Car : MonoBehaviour {
 		base.gameObject.SendMessage("StopMoving");
 		KillSelf();
 	}
+	
+	void StopMoving() {
+		rigidbody.isKinematic = true;
+	}
 
 }

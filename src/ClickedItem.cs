@@ -145,7 +145,7 @@ public class ClickedItem : MonoBehaviour {
 	
 	/// <summary>
 	/// Every 51st spawn without ad removal shows a full-screen ad, picking Chartboost or Unity at
-	/// random. The counter lives in CryptoPlayerPrefs, while AdsManager reads plain PlayerPrefs.
+	/// random. The counter lives in CryptoPlayerPrefs, like the ad-removal flag.
 	/// </summary>
 	public void ClickedInScene(Vector3 point) {
 		

@@ -6,9 +6,11 @@ public class Feedback : MonoBehaviour {
 
 	void Email()
 	{
-		// bSending is never set true here, so repeated calls each queue a send.
 		if(!bSending)
+		{
+			bSending = true;
 			Invoke("Send", 0.2f);
+		}
 	}
 
 	void Send()

@@ -60,8 +60,9 @@ public class SceneManager : MonoBehaviour {
 			}
 		}
 
-		// Mouse path, used only without touches: a release is down last frame and up now.
-		if( bTouch == false && 
+		// Mouse path, used only for the mouse and without touches: a release is down last frame and
+		// up now. A touch's slot shows the same release a frame after the touch path took it.
+		if( bTouch == false && MyInput.b_usingMouse &&
 		   !MyInput.g_KeyDown[0] && MyInput.g_KeyDownPrev[0])
 		{
 				Ray ray = camera.ScreenPointToRay(Input.mousePosition);
