@@ -19,11 +19,15 @@ public abstract class GameTest {
 		Load(null);
 	}
 
-	protected static void Load(string szPrefsFile) {
+	/// <summary>
+	/// A fresh engine and scene; beforeLoad runs before the scene wakes, like saves from a past run.
+	/// </summary>
+	protected static void Load(string szPrefsFile, Action beforeLoad = null) {
 		Engine.Reset();
 		if(szPrefsFile != null)
 			Engine.UsePrefsFile(szPrefsFile);
 		Scene.Build();
+		beforeLoad?.Invoke();
 		Engine.Frame();
 	}
 

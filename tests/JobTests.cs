@@ -68,7 +68,13 @@ public class JobTests : GameTest {
 		Assert.Equal("1", Dropped("CashText").Single().GetComponent<UILabel>().text);
 		Assert.Single(Dropped("Explosion"));
 
+		// It stops before it dissolves, so it fades in place.
+		Do("wait 0.5");
+		Vector3 pos = Dropped("500").Single().transform.position;
+		Do("wait 0.5");
+		Assert.Equal(pos, Dropped("500").Single().transform.position);
 		Do("wait 3");
+		Assert.DoesNotContain("no receiver", Log);
 		Assert.Empty(Dropped("500"));
 		Assert.Empty(Dropped("CashText"));
 		Assert.Equal("$501", Cash);
