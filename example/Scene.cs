@@ -24,8 +24,8 @@ public static class Scene {
 		return label;
 	}
 
-	static GameObject Button(string szName, float x, float y, GameObject target, string szFunction) {
-		GameObject go = Label(szName, uiRoot, szName, x, y).gameObject;
+	static GameObject Button(string szName, float x, float y, GameObject target, string szFunction, GameObject parent = null) {
+		GameObject go = Label(szName, parent ?? uiRoot, szName, x, y).gameObject;
 		UIButtonMessage msg = go.AddComponent<UIButtonMessage>();
 		msg.target = target;
 		msg.functionName = szFunction;
@@ -84,8 +84,7 @@ public static class Scene {
 	}
 
 	static void Booster(string szName, GameObject page, float y, string szInApp, string szPref, bool bOneTime, string szCallback) {
-		PurchaseBooster booster = Button(szName, 0, y, null, "PurchaseClick").AddComponent<PurchaseBooster>();
-		booster.transform.parent = page.transform;
+		PurchaseBooster booster = Button(szName, 0, y, null, "PurchaseClick", page).AddComponent<PurchaseBooster>();
 		booster.inAppString = szInApp;
 		booster.playerPref = szPref;
 		booster.value = 1;
