@@ -186,8 +186,8 @@ public class JobTests : GameTest {
 		Do("click LoadSkinButton", "wait 0.2");
 		Assert.Null(mat.mainTexture);
 
-		CryptoPlayerPrefs.SetInt("LoadSkin", 1);
-		Do("click LoadSkinButton", "wait 0.2");
+		Unibiller.SetPaidForTest(true);
+		Do("click SkinLoaderPack", "click LoadSkinButton", "wait 0.2");
 		Assert.Equal(new[] { 64, 32 }, new[] { mat.mainTexture.width, mat.mainTexture.height });
 		Assert.False(Find("SkinError").activeSelf);
 

@@ -39,7 +39,8 @@ namespace UnityEngine {
 		static int nSeed;
 		public static int seed { get => nSeed; set { nSeed = value; rnd = new System.Random(value); } }
 		public static int Range(int min, int max) => max <= min ? min : rnd.Next(min, max);
-		public static float Range(float min, float max) => min + (float)rnd.NextDouble() * (max - min);
+		// Both ends included, as in Unity.
+		public static float Range(float min, float max) => min + (float)rnd.Next(int.MaxValue) / (int.MaxValue - 1) * (max - min);
 	}
 
 	public static class PlayerPrefs {

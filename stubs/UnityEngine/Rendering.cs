@@ -73,11 +73,6 @@ namespace UnityEngine
 		public void SetFloat(string szName, float f) {
 			props[szName] = f;
 		}
-
-		public float GetFloat(string szName) {
-			object o;
-			return props.TryGetValue(szName, out o) ? (float)o : 0;
-		}
 	}
 
 	public class Texture : Object {
