@@ -8,7 +8,7 @@ public static class Scene {
 	static Material charMat;
 	static GameObject storeCallbacks;
 	static TweenAlpha spinner;
-	static List<GameObject> prefabs = new List<GameObject>();
+	static List<(GameObject, string)> prefabs = new List<(GameObject, string)>();
 
 	static GameObject Obj(string szName, GameObject parent, float x = 0, float y = 0, float z = 0) {
 		GameObject go = new GameObject(szName);
@@ -46,8 +46,7 @@ public static class Scene {
 		GameObject go = Obj(szName, null, 0, 0, z);
 		go.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material(Shader.Find("Diffuse")) };
 		go.SetActive(false);
-		go.name = szFolder + "/" + szName;
-		prefabs.Add(go);
+		prefabs.Add((go, szFolder));
 		return go.AddComponent<T>();
 	}
 
@@ -55,8 +54,7 @@ public static class Scene {
 		GameObject go = Obj(szName, null);
 		go.AddComponent<AudioSource>().clip = new AudioClip(szClip, fLength);
 		go.AddComponent<DestroyAudioEnd>();
-		go.name = "/" + szName;
-		prefabs.Add(go);
+		prefabs.Add((go, null));
 		return go;
 	}
 
@@ -249,7 +247,7 @@ public static class Scene {
 
 		// Skin bar: one button per character prefab, priced by the name's leading digits.
 		foreach(string szName in new[] { "0Teacher", "250Nerd", "1000Robot" }) {
-			prefabs.Add(Character("Characters/" + szName, null));
+			prefabs.Add((Character(szName, null), "Characters"));
 		}
 		GameObject skinBar = Obj("SkinBar", uiRoot, 250, 300);
 		PopulateSkinBar skins = skinBar.AddComponent<PopulateSkinBar>();
@@ -353,11 +351,8 @@ public static class Scene {
 		hide.bIOS = true;
 		hide.bAndroid = true;
 
-		// Prefabs leave the scene once built; the folder before the slash is their Resources path.
-		foreach(GameObject go in prefabs) {
-			string[] path = go.name.Split('/');
-			go.name = path[1];
-			Engine.MakePrefab(go, path[0] == "" ? null : path[0]);
-		}
+		// Prefabs leave the scene once built, some into a Resources folder.
+		foreach((GameObject go, string szFolder) in prefabs)
+			Engine.MakePrefab(go, szFolder);
 	}
 }
