@@ -36,9 +36,7 @@ namespace UnityEngine
 		public Vector3 size = new Vector3(1, 1, 1);
 
 		internal override void GetBox(out Vector3 vMin, out Vector3 vMax) {
-			Vector3 vScale = transform.localScale;
-			for(Transform t = transform.parent; t != null; t = t.parent)
-				vScale = Vector3.Scale(vScale, t.localScale);
+			Vector3 vScale = transform.lossyScale;
 			Vector3 vCenter = transform.position + Vector3.Scale(center, vScale);
 			Vector3 vHalf = Vector3.Scale(size, vScale) * 0.5f;
 			vHalf = new Vector3(MathF.Abs(vHalf.x), MathF.Abs(vHalf.y), MathF.Abs(vHalf.z));
