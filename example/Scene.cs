@@ -44,6 +44,7 @@ public static class Scene {
 
 	static T Prefab<T>(string szName, string szFolder, float z = 0) where T : Component {
 		GameObject go = Obj(szName, null, 0, 0, z);
+		go.AddComponent<MeshFilter>();
 		go.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material(Shader.Find("Diffuse")) };
 		go.SetActive(false);
 		prefabs.Add((go, szFolder));
@@ -65,6 +66,7 @@ public static class Scene {
 	static GameObject Character(string szName, GameObject parent) {
 		GameObject root = Obj(szName, parent);
 		root.tag = "Player";
+		root.AddComponent<MeshFilter>();
 		root.AddComponent<MeshRenderer>().sharedMaterials = new[] { charMat };
 		BoxCollider body = root.AddComponent<BoxCollider>();
 		body.center = new Vector3(0, 1.5f, 0);

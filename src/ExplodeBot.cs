@@ -36,11 +36,12 @@ public class ExplodeBot : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Every destruction counts as a character hit, including destruction by another car.
+	/// Every destruction while a character exists counts as a hit, including destruction by another car.
 	/// </summary>
 	void OnDestroy() {
 		GameObject usr = GameObject.FindGameObjectWithTag("Player");
-		usr.SendMessage("Hurt");
+		if(usr != null)
+			usr.SendMessage("Hurt");
 	}
 	
 	void OnCollisionEnter(Collision col) {

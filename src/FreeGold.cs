@@ -52,8 +52,6 @@ public class FreeGold : MonoBehaviour {
 	{
 		UpdateCash.AddCash(nGoldPerView);
 		EtceteraAndroid.showToast("You gained " + nGoldPerView + " Cash for viewing this video.", false);
-		// Restarts polling so the button comes back when another video is ready.
-		StartCoroutine(ShowButtonCheck());
 	}
 
 	void Clicked()
@@ -71,5 +69,8 @@ public class FreeGold : MonoBehaviour {
 		{
 			AdsManager.ShowVideoAdIncentive(IncentiveVideoFinished);
 		}
+		// Restarts polling whatever the answer, since a video that does not finish never calls
+		// back; the button comes back when another video is ready.
+		StartCoroutine(ShowButtonCheck());
 	}
 }

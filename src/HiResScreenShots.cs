@@ -129,6 +129,7 @@ public class HiResScreenShots : MonoBehaviour
             byte[] bytes = screenShot.EncodeToPNG();
             string filename = ScreenShotName(dest.width, dest.height);
             System.IO.File.WriteAllBytes(filename, bytes);
+            Destroy(screenShot);
             // Restores the previous active texture so later rendering is unaffected.
             RenderTexture.active = oldActive;
 

@@ -126,6 +126,10 @@ public class MyInput{
 	
 	static void CheckInput()
 	{
+		// Touches take over from the mouse, so its flag is cleared once any touch is down.
+		if(Input.touchCount > 0)
+			b_usingMouse = false;
+
 		for(int i = 0; i < Input.touchCount && i < g_MaxInputs; i++)
 		{
 			CheckTouchDown(i);

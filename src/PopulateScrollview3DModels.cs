@@ -149,12 +149,12 @@ public class PopulateScrollview3DModels : MonoBehaviour {
 				}
 			}
 
-			// Strips every component other than transforms and renderers, leaving only the
-			// visuals.
+			// Strips every component other than transforms, mesh filters and renderers, leaving only
+			// the visuals.
 			Component[] comps = goChild.GetComponentsInChildren<Component>(true);
 			foreach(Component comp in comps)
 			{
-				if(comp.GetType() != typeof(Transform) && comp.GetType() != typeof(MeshRenderer) &&
+				if(comp.GetType() != typeof(Transform) && comp.GetType() != typeof(MeshFilter) && comp.GetType() != typeof(MeshRenderer) &&
 				   comp.GetType() != typeof(SkinnedMeshRenderer) && comp.GetType() != typeof(Material) &&
 				   comp.GetType() != typeof(Renderer))
 				{

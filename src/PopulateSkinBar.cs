@@ -80,7 +80,7 @@ public class PopulateSkinBar : MonoBehaviour {
 			Component[] comps = prefObj.GetComponentsInChildren<Component>(true);
 			foreach(Component comp in comps)
 			{
-				if(comp.GetType() != typeof(Transform) && comp.GetType() != typeof(MeshRenderer) &&
+				if(comp.GetType() != typeof(Transform) && comp.GetType() != typeof(MeshFilter) && comp.GetType() != typeof(MeshRenderer) &&
 				   comp.GetType() != typeof(SkinnedMeshRenderer) && comp.GetType() != typeof(Material) &&
 				   comp.GetType() != typeof(Renderer))
 				{
@@ -95,7 +95,7 @@ public class PopulateSkinBar : MonoBehaviour {
 			foreach(Transform rig in rs)
 			{
 				rig.gameObject.layer = gameObject.layer;
-				rig.gameObject.tag = null;
+				rig.gameObject.tag = "Untagged";
 			}
 
 			go.SetActive(true);

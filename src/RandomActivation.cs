@@ -73,8 +73,8 @@ public class RandomActivation : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(waitTime);
 
-		ParticleSystem[] emitters = currentActive.GetComponentsInChildren<ParticleSystem>();
-		ParticleEmitter[] emits = currentActive.GetComponentsInChildren<ParticleEmitter>();
+		ParticleSystem[] emitters = go.GetComponentsInChildren<ParticleSystem>();
+		ParticleEmitter[] emits = go.GetComponentsInChildren<ParticleEmitter>();
 
 		if(emitters != null || emits != null)
 		{

@@ -29,6 +29,7 @@ public class JobTests : GameTest {
 		Do("wait 2");
 		Assert.Equal(new[] { "$500", "$1000", "$500", "$500", "$500" }, new[] { "500", "Truck", "Bot", "Bomb", "Rocket" }.Select(Price));
 		Assert.False(Find("500").transform.Find("Lock").gameObject.activeSelf);
+		Assert.Single(Find("Truck").GetComponentsInChildren<MeshFilter>());
 
 		Do("click Truck", "wait 2");
 		Assert.Equal("$500", Cash);
@@ -48,8 +49,8 @@ public class JobTests : GameTest {
 		Assert.InRange(pos.x, -0.3f, 0.3f);
 		Assert.InRange(pos.y, 5.5f, 8);
 
-		Do("tap 320 700", "mouse 320 700");
-		Assert.Equal(3, Dropped("500").Length);
+		Do("tap 320 700", "mouse 320 700", "wait 0.1", "tap 320 700", "wait 0.1");
+		Assert.Equal(4, Dropped("500").Length);
 		Assert.All(Dropped("500").Skip(1), car => Assert.InRange(car.transform.position.y, 11, 14));
 		Assert.Equal(0, Count("pictureZone"));
 
@@ -134,6 +135,7 @@ public class JobTests : GameTest {
 	public void SkinBarSellsCharactersByTheirNamesAndSwapsTheCharacter() {
 		Do("wait 2");
 		Assert.Equal(new[] { "$0", "$250", "$1000" }, new[] { "0Teacher", "250Nerd", "1000Robot" }.Select(Price));
+		Assert.Single(Find("250Nerd").GetComponentsInChildren<MeshFilter>());
 		Do("click 1000Robot", "wait 1");
 		Assert.Equal("$500", Cash);
 		Assert.NotNull(Find("Teacher"));
@@ -172,9 +174,10 @@ public class JobTests : GameTest {
 		Do("wait 1");
 		Do("click FreeGoldButton");
 		Assert.False(Find("FreeGoldButton").activeSelf);
-		Do("alert No");
+		Do("alert No", "wait 1.5");
 		Assert.Equal("$500", Cash);
-		Do("alert Yes");
+		Assert.True(Find("FreeGoldButton").activeSelf);
+		Do("click FreeGoldButton", "alert Yes");
 		Assert.Equal("$700", Cash);
 		Assert.Contains("Toast: You gained 200 Cash", Log);
 		Assert.True(Find("FreeGoldButton").activeSelf);

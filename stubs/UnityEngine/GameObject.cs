@@ -16,7 +16,9 @@ namespace UnityEngine {
 
 		public Transform transform { get; }
 		public GameObject gameObject => this;
-		public string tag { get; set; } = "Untagged";
+		string m_szTag = "Untagged";
+		// Unity refuses a null tag.
+		public string tag { get => m_szTag; set => m_szTag = value ?? throw new System.ArgumentNullException("tag"); }
 		public int layer { get; set; }
 		public bool activeSelf => m_bActive;
 		public bool activeInHierarchy => m_bActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);

@@ -96,7 +96,8 @@ namespace UnityEngine {
 				c.gameObject.components.Remove(c);
 				return;
 			}
-			GameObject go = (GameObject)obj;
+			GameObject go = obj as GameObject;
+			if (go == null) { obj.bDestroyed = true; return; }
 			foreach (Transform t in go.transform.Tree()) {
 				foreach (Component cc in t.gameObject.components.ToArray()) Kill(cc);
 				t.gameObject.bDestroyed = true;

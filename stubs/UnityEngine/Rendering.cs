@@ -29,6 +29,9 @@ namespace UnityEngine
 		public Bounds bounds { get { return new Bounds { center = transform.position }; } }
 	}
 
+	public class MeshFilter : Component {
+	}
+
 	public class MeshRenderer : Renderer {
 	}
 
