@@ -79,7 +79,6 @@ public class RuleTests : GameTest {
 
 	[Fact]
 	public void TouchesTakeFreeSlotsAndKeepThemByFinger() {
-		MyInput.b_usingMouse = false;
 		Engine.Touch(3, new Vector2(10, 20), TouchPhase.Began);
 		Engine.Touch(5, new Vector2(30, 40), TouchPhase.Began);
 		Engine.Frame();
