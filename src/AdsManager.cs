@@ -144,16 +144,16 @@ public class AdsManager : MonoBehaviour {
 	public static void ShowVideoAdIncentive(Action<string> callback) {
 		
 		if(Advertisement.isReady(szVideoIncentiveZoneID)) {
-			ShowOptions dd = new ShowOptions();
-			dd.pause = true;
+			ShowOptions options = new ShowOptions();
+			options.pause = true;
 			
 			// Added with +=, so callbacks from several calls accumulate until the next completion
 			// clears them.
 			VideoCallbacks += callback;
 
-		    dd.resultCallback = UnityAdsVideoCompleted;
+		    options.resultCallback = UnityAdsVideoCompleted;
 			
-			Advertisement.Show(szVideoIncentiveZoneID, dd);
+			Advertisement.Show(szVideoIncentiveZoneID, options);
 		}
 	}
 	

@@ -56,11 +56,11 @@ public class HiResScreenShots : MonoBehaviour
 		// Swaps width and height for landscape shots, e.g. 640x960 becomes 960x640.
 		if(bFlipResolutions)
 		{
-			for(int xxx = 0; xxx< resolutions.Length; xxx++)
+			for(int i = 0; i< resolutions.Length; i++)
 			{
-				float fTemp = resolutions[xxx].x;
-				resolutions[xxx].x = resolutions[xxx].y;
-				resolutions[xxx].y = fTemp;
+				float fTemp = resolutions[i].x;
+				resolutions[i].x = resolutions[i].y;
+				resolutions[i].y = fTemp;
 			}
 		}
 	}
@@ -137,11 +137,11 @@ public class HiResScreenShots : MonoBehaviour
         }
 
         // Puts back each camera's aspect and target as recorded before the loop.
-        for(int xxx = 0; xxx< _cams.Count; xxx++)
+        for(int i = 0; i< _cams.Count; i++)
         {
-            Camera c = _cams[xxx];
-            c.aspect = _oldAspect[xxx];
-            c.targetTexture = _oldRT[xxx];
+            Camera c = _cams[i];
+            c.aspect = _oldAspect[i];
+            c.targetTexture = _oldRT[i];
         }    
 
         // clean up

@@ -17,8 +17,8 @@ public class Lightning : MonoBehaviour {
 		UpdateCash.AddCash(nCash);
 		UpdateCash.SpawnTextToCash(nCash.ToString(), transform.position);
 
-		for(int xxx = 0; xxx < spawnOnDeath.Length; xxx++)
-			Instantiate(spawnOnDeath[xxx], transform.position, transform.rotation);
+		for(int i = 0; i < spawnOnDeath.Length; i++)
+			Instantiate(spawnOnDeath[i], transform.position, transform.rotation);
 
 		GameObject objPlayer = GameObject.FindGameObjectWithTag("Player");
 		objPlayer.SendMessage("Hurt");

@@ -39,9 +39,9 @@ public class PopulateScrollview3DModels : MonoBehaviour {
 	IEnumerator SpawnObjects(Object[] objs, float fTimeToPause, int indx)
 	{
 		template.SetActive(false);
-		for(int xxx = indx; xxx < objs.Length; xxx++)
+		for(int i = indx; i < objs.Length; i++)
 		{
-			Object t = objs[xxx];
+			Object t = objs[i];
 			yield return new WaitForSeconds(fTimeToPause);
 
 			templateSprite.alpha = 0.0f;
@@ -99,9 +99,9 @@ public class PopulateScrollview3DModels : MonoBehaviour {
 
 			// Puts the whole hierarchy on the table's layer so the UI camera draws it.
 			goChild.layer = go.layer;
-			Transform[] tT = goChild.GetComponentsInChildren<Transform>(true);
-			foreach(Transform tTT in tT)
-				tTT.gameObject.layer = go.layer;
+			Transform[] transforms = goChild.GetComponentsInChildren<Transform>(true);
+			foreach(Transform child in transforms)
+				child.gameObject.layer = go.layer;
 
 			goChild.transform.parent = go.transform;
 			goChild.transform.localPosition = new Vector3(0, 0, 0.0f);

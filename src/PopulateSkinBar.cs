@@ -37,10 +37,10 @@ public class PopulateSkinBar : MonoBehaviour {
 	IEnumerator SpawnObjects(Object[] objs, float fTimeToPause, int indx)
 	{
 		templateItem.SetActive(false);
-		for(int xxx = indx; xxx < objs.Length; xxx++)
+		for(int i = indx; i < objs.Length; i++)
 		{
 			yield return new WaitForSeconds(fTimeToPause);
-			Object t = objs[xxx];
+			Object t = objs[i];
 
 			GameObject go = null;
 
@@ -91,11 +91,11 @@ public class PopulateSkinBar : MonoBehaviour {
 			if(prefObj.rigidbody != null)
 				prefObj.rigidbody.isKinematic = true;
 
-			Transform[] rs = prefObj.GetComponentsInChildren<Transform>(true);
-			foreach(Transform rig in rs)
+			Transform[] transforms = prefObj.GetComponentsInChildren<Transform>(true);
+			foreach(Transform child in transforms)
 			{
-				rig.gameObject.layer = gameObject.layer;
-				rig.gameObject.tag = "Untagged";
+				child.gameObject.layer = gameObject.layer;
+				child.gameObject.tag = "Untagged";
 			}
 
 			go.SetActive(true);
