@@ -35,7 +35,7 @@ public class Car : MonoBehaviour {
 	}
 	
 	void KillSelf () {
-		base.gameObject.SendMessage("DissolveAndDestroy",SendMessageOptions.DontRequireReceiver);
+		gameObject.SendMessage("DissolveAndDestroy",SendMessageOptions.DontRequireReceiver);
 	}
 	
 	/// <summary>
@@ -48,13 +48,13 @@ public class Car : MonoBehaviour {
 		if(col.transform.root.gameObject.GetComponent<Car>() != null || col.transform.root.gameObject.GetComponent<ExplodeBot>() != null) {
 			bHit = true;
 		
-			Instantiate(explosion,base.transform.position,base.transform.rotation);
+			Instantiate(explosion,transform.position,transform.rotation);
 			
 			if(explodeSound) {
-				Instantiate(explodeSound,base.transform.position,Quaternion.identity);
+				Instantiate(explodeSound,transform.position,Quaternion.identity);
 			}
 			if(explodeSound2) {
-				Instantiate(explodeSound2,base.transform.position,Quaternion.identity);
+				Instantiate(explodeSound2,transform.position,Quaternion.identity);
 			}
 			
 			Invoke("DestroySelf",0.3f);
@@ -95,13 +95,13 @@ public class Car : MonoBehaviour {
 		
 		bHit = true;
 		
-		Instantiate(explosion,base.transform.position,base.transform.rotation);
+		Instantiate(explosion,transform.position,transform.rotation);
 		
 		if(explodeSound) {
-			Instantiate(explodeSound,base.transform.position,Quaternion.identity);
+			Instantiate(explodeSound,transform.position,Quaternion.identity);
 		}
 		if(explodeSound2) {
-			Instantiate(explodeSound2,base.transform.position,Quaternion.identity);
+			Instantiate(explodeSound2,transform.position,Quaternion.identity);
 		}
 		
 		Invoke("DestroySelf",0.3f);
@@ -111,7 +111,7 @@ public class Car : MonoBehaviour {
 	/// Stops movement before the dissolve so the car fades in place.
 	/// </summary>
 	void DestroySelf() {
-		base.gameObject.SendMessage("StopMoving");
+		gameObject.SendMessage("StopMoving");
 		KillSelf();
 	}
 	

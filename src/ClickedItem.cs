@@ -161,7 +161,7 @@ public class ClickedItem : MonoBehaviour {
 			CryptoPlayerPrefs.SetInt("SpawnSceneItem",0);
 			print("showing chartboost");
 			
-			AdsManager.ShowFullScreenAd((Random.Range(0,2)==0) ? true : false);
+			AdsManager.ShowFullScreenAd(Random.Range(0,2) == 0);
 		}
 		
 		}

@@ -33,12 +33,12 @@ public class HiResScreenShots : MonoBehaviour
     public static string ScreenShotName(int width, int height) 
     {
         string strPath = string.Format("{0}/screenshots", Application.dataPath);
-        System.IO.Directory.CreateDirectory(strPath);
+        Directory.CreateDirectory(strPath);
 
         return string.Format("{0}/screen_{1}x{2}_{3}.png", 
                                   strPath, 
                                   width, height,
-                                  System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
+                                  DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
     }
 
 	void Awake()
@@ -128,7 +128,7 @@ public class HiResScreenShots : MonoBehaviour
             screenShot.ReadPixels(new Rect(0, 0, dest.width, dest.height), 0, 0);
             byte[] bytes = screenShot.EncodeToPNG();
             string filename = ScreenShotName(dest.width, dest.height);
-            System.IO.File.WriteAllBytes(filename, bytes);
+            File.WriteAllBytes(filename, bytes);
             Destroy(screenShot);
             // Restores the previous active texture so later rendering is unaffected.
             RenderTexture.active = oldActive;

@@ -80,7 +80,7 @@ public class LoadSkin : MonoBehaviour {
 		// The fallback runs when no name was found or the skin download failed.
 		if(!ApplySkin(randomUsername, url))
 			{
-				url = new WWW("http://www.glizer.net/users/index.php?warned=0&search=0&start=" + UnityEngine.Random.Range(0, 34000));
+				url = new WWW("http://www.glizer.net/users/index.php?warned=0&search=0&start=" + Random.Range(0, 34000));
 				
 				yield return url;
 				
@@ -122,7 +122,7 @@ public class LoadSkin : MonoBehaviour {
 				if(names.Count > 0)
 				{
 				
-					string name = names[UnityEngine.Random.Range(0, names.Count)];
+					string name = names[Random.Range(0, names.Count)];
 						
 					url = new WWW("http://skins.minecraft.net/MinecraftSkins/" + name + ".png");
 					

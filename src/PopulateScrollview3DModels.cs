@@ -170,5 +170,5 @@ public class PopulateScrollview3DModels : MonoBehaviour {
 		// Removes only this script once every item exists; items and template stay.
 		Destroy(this);
 		
-	}//spawn items courourtie
+	}//spawn items coroutine
 }

@@ -42,13 +42,11 @@ public class PopulateSkinBar : MonoBehaviour {
 			yield return new WaitForSeconds(fTimeToPause);
 			Object t = objs[i];
 
-			GameObject go = null;
-
 			GameObject prefObj = (GameObject)Instantiate(t);
 
 			// Set on the template before cloning, so each item spawns its own character.
 			templateClickedScript.characterToSpawn = (GameObject)t;
-			go = (GameObject)Instantiate(templateItem);
+			GameObject go = (GameObject)Instantiate(templateItem);
 			go.name = t.name;
 
 			go.transform.parent = transform;
@@ -108,6 +106,6 @@ public class PopulateSkinBar : MonoBehaviour {
 		Destroy(templateItem);
 		Destroy(this);
 		
-	}//spawn items courourtie
+	}//spawn items coroutine
 
 }
